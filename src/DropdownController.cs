@@ -1,0 +1,110 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// A dropdown index switches the material on every DynamicAudio3DStart under interactiveobjects.
+/// The R key restores three sliding objects.
+/// </summary>
+public class DropdownController : MonoBehaviour
+{
+
+    public Dropdown d;
+
+    public GameObject interactiveobjects;
+    public GameObject slidingobj1, slidingobj2, slidingobj3;
+
+    private Vector3 slidingobj1_pos;
+    private Vector3 slidingobj1_rot;
+    private Vector3 slidingobj2_pos;
+    private Vector3 slidingobj2_rot;
+    private Vector3 slidingobj3_pos;
+    private Vector3 slidingobj3_rot;
+
+    // Use this for initialization
+    void Start()
+    {
+
+        // Start positions are taken once here: world position and local Euler rotation.
+        d.onValueChanged.AddListener(DoChange);
+        slidingobj1_pos = slidingobj1.transform.position;
+        slidingobj1_rot = slidingobj1.transform.localEulerAngles;
+
+        slidingobj2_pos = slidingobj2.transform.position;
+        slidingobj2_rot = slidingobj2.transform.localEulerAngles;
+
+        slidingobj3_pos = slidingobj3.transform.position;
+        slidingobj3_rot = slidingobj3.transform.localEulerAngles;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // GetKey stays true while held, so the objects are re-pinned every frame the key is down.
+        if (Input.GetKey("r"))
+        {
+            slidingobj1.transform.position = slidingobj1_pos;
+            slidingobj1.transform.localEulerAngles = slidingobj1_rot;
+
+            slidingobj2.transform.position = slidingobj2_pos;
+            slidingobj2.transform.localEulerAngles = slidingobj2_rot;
+
+            slidingobj3.transform.position = slidingobj3_pos;
+            slidingobj3.transform.localEulerAngles = slidingobj3_rot;
+        }
+    }
+
+    /// <summary>
+    /// The index must follow SndMode order, 0 Metal through 4 Stone. Other values change nothing.
+    /// Clips are assigned directly because Start has already run.
+    /// </summary>
+    void DoChange(int arg0)
+    {
+
+        var holder = GameObject.Find("DynamicAudioHolder3D");
+
+        // Without includeInactive, only active children are returned.
+        var objects = interactiveobjects.GetComponentsInChildren<DynamicAudio3DStart>();
+        foreach (var instance in objects)
+        {
+            DynamicAudio3DStart temp = instance;
+            if (arg0 == 0)
+            {
+                temp.SoundMode = DynamicAudio3DStart.SndMode.Metal;
+                // Relies on Start having added DynamicAudio3D. Otherwise this throws.
+                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.hardContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().hardContactAudioClip_Metal;
+                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.softContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().softContactAudioClip_Metal;
+                temp.gameObject.GetComponent<DynamicAudio3D>().slides.slideAudioClip = holder.GetComponent<DynamicAudioHolder3D>().slideAudioClip_Metal;
+            }
+            if (arg0 == 1)
+            {
+                temp.SoundMode = DynamicAudio3DStart.SndMode.Wood;
+                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.hardContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().hardContactAudioClip_Wood;
+                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.softContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().softContactAudioClip_Wood;
+                temp.gameObject.GetComponent<DynamicAudio3D>().slides.slideAudioClip = holder.GetComponent<DynamicAudioHolder3D>().slideAudioClip_Wood;
+            }
+            if (arg0 == 2)
+            {
+                temp.SoundMode = DynamicAudio3DStart.SndMode.Plastic;
+                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.hardContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().hardContactAudioClip_Plastic;
+                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.softContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().softContactAudioClip_Plastic;
+                temp.gameObject.GetComponent<DynamicAudio3D>().slides.slideAudioClip = holder.GetComponent<DynamicAudioHolder3D>().slideAudioClip_Plastic;
+            }
+            if (arg0 == 3)
+            {
+                temp.SoundMode = DynamicAudio3DStart.SndMode.Glass;
+                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.hardContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().hardContactAudioClip_Glass;
+                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.softContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().softContactAudioClip_Glass;
+                temp.gameObject.GetComponent<DynamicAudio3D>().slides.slideAudioClip = holder.GetComponent<DynamicAudioHolder3D>().slideAudioClip_Glass;
+            }
+            if (arg0 == 4)
+            {
+                temp.SoundMode = DynamicAudio3DStart.SndMode.Stone;
+                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.hardContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().hardContactAudioClip_Stone;
+                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.softContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().softContactAudioClip_Stone;
+                temp.gameObject.GetComponent<DynamicAudio3D>().slides.slideAudioClip = holder.GetComponent<DynamicAudioHolder3D>().slideAudioClip_Stone;
+            }
+
+
+        }
+    }
+}
