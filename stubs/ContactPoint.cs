@@ -1,0 +1,15 @@
+// A plain stand-in for the Unity engine, so that the scripts in src/ build and run here.
+namespace UnityEngine {
+
+	public struct ContactPoint {
+		public Vector3 point { get; }
+		public Vector3 normal { get; }
+		public Collider otherCollider { get; }
+
+		public ContactPoint (Vector3 point, Vector3 normal, Collider otherCollider) {
+			this.point = point;
+			this.normal = normal;
+			this.otherCollider = otherCollider;
+		}
+	}
+}
