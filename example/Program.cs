@@ -55,10 +55,8 @@ public static class Program {
 	private static void Frames (float seconds) {
 		for (int i = (int)Math.Round(seconds / EngineLoop.FrameSeconds); i > 0; i--) {
 			EngineLoop.Step();
-			foreach (var go in s_scene.interactiveobjects.GetComponentsInChildren<Transform>()) {
-				foreach (var source in DemoScene.OneShots(go.gameObject)) {
-					if (s_reported.Add(source)) Console.WriteLine($"  t={Time.time:F2} one-shot {source.clip.name}: volume {source.volume:F2}, pitch {source.pitch:F2}, at {source.transform.position}");
-				}
+			foreach (var source in DemoScene.OneShots(s_scene.interactiveobjects)) {
+				if (s_reported.Add(source)) Console.WriteLine($"  t={Time.time:F2} one-shot {source.clip.name}: volume {source.volume:F2}, pitch {source.pitch:F2}, at {source.transform.position}");
 			}
 		}
 	}
