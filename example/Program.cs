@@ -33,10 +33,11 @@ public static class Program {
 		s_scene.dropdown.value = 1;
 		PrintClips();
 
-		Console.WriteLine("5. Reset: the sliding objects are moved and turned, then R is held");
+		Console.WriteLine("5. Reset: the sliding objects are moved, turned and set sliding, then R is held");
 		foreach (var go in s_scene.slidingObjects) {
 			go.transform.position += new Vector3(1f, 2f, 3f);
 			go.transform.localEulerAngles = new Vector3(10f, 45f, 0f);
+			go.GetComponent<Rigidbody>().velocity = new Vector3(4f, 0f, 0f);
 		}
 		PrintSlidingObjects();
 		EngineLoop.HoldKey("r", true);
@@ -69,6 +70,6 @@ public static class Program {
 	}
 
 	private static void PrintSlidingObjects () {
-		foreach (var go in s_scene.slidingObjects) Console.WriteLine($"  {go.name} at {go.transform.position}, turned {go.transform.localEulerAngles}");
+		foreach (var go in s_scene.slidingObjects) Console.WriteLine($"  {go.name} at {go.transform.position}, turned {go.transform.localEulerAngles}, moving at {go.GetComponent<Rigidbody>().velocity}");
 	}
 }

@@ -44,12 +44,18 @@ public class DropdownController : MonoBehaviour
         {
             slidingobj1.transform.position = slidingobj1_pos;
             slidingobj1.transform.localEulerAngles = slidingobj1_rot;
+            slidingobj1.GetComponent<Rigidbody>().velocity = Vector3.zero;
+            slidingobj1.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 
             slidingobj2.transform.position = slidingobj2_pos;
             slidingobj2.transform.localEulerAngles = slidingobj2_rot;
+            slidingobj2.GetComponent<Rigidbody>().velocity = Vector3.zero;
+            slidingobj2.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 
             slidingobj3.transform.position = slidingobj3_pos;
             slidingobj3.transform.localEulerAngles = slidingobj3_rot;
+            slidingobj3.GetComponent<Rigidbody>().velocity = Vector3.zero;
+            slidingobj3.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
         }
     }
 

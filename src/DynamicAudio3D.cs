@@ -105,6 +105,12 @@ public class DynamicAudio3D : MonoBehaviour {
 		slides.slideVolume.Max = 1f;
 	}
 	
+	// Removes what OnEnable added, so that enabling again doesn't subscribe the handlers twice.
+	void OnDisable () {
+		m_object.onContact -= this.DoContactAudio;
+		m_object.onSlide -= this.DoSlideAudio;
+	}
+	
 	void FixedUpdate () {
 
 		DoSlideAudio();

@@ -4,6 +4,7 @@ namespace UnityEngine {
 	// Holds what the example says of the body's motion; it runs no physics.
 	public class Rigidbody : Component {
 		public Vector3 velocity;
+		public Vector3 angularVelocity;
 		public float maxAngularVelocity;
 		public float maxDepenetrationVelocity;
 		public Vector3 centerOfMass;

@@ -87,12 +87,17 @@ public class JobTests {
 		foreach (var go in scene.slidingObjects) {
 			go.transform.position += new Vector3(1f, 2f, 3f);
 			go.transform.localEulerAngles = new Vector3(10f, 45f, 0f);
+			go.GetComponent<Rigidbody>().velocity = new Vector3(4f, 0f, 0f);
+			go.GetComponent<Rigidbody>().angularVelocity = new Vector3(0f, 2f, 0f);
 		}
 		EngineLoop.HoldKey("r", true);
 		EngineLoop.Step();
 		for (int i = 0; i < 3; i++) {
 			Assert.Equal(started[i], scene.slidingObjects[i].transform.position);
 			Assert.Equal(Vector3.zero, scene.slidingObjects[i].transform.localEulerAngles);
+			// The bodies stop too, or they would slide away again once R is let go.
+			Assert.Equal(Vector3.zero, scene.slidingObjects[i].GetComponent<Rigidbody>().velocity);
+			Assert.Equal(Vector3.zero, scene.slidingObjects[i].GetComponent<Rigidbody>().angularVelocity);
 		}
 	}
 
