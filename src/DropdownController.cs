@@ -72,42 +72,41 @@ public class DropdownController : MonoBehaviour
         var objects = interactiveobjects.GetComponentsInChildren<DynamicAudio3DStart>();
         foreach (var instance in objects)
         {
-            DynamicAudio3DStart temp = instance;
             if (arg0 == 0)
             {
-                temp.SoundMode = DynamicAudio3DStart.SndMode.Metal;
+                instance.SoundMode = DynamicAudio3DStart.SndMode.Metal;
                 // Relies on Start having added DynamicAudio3D. Otherwise this throws.
-                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.hardContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().hardContactAudioClip_Metal;
-                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.softContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().softContactAudioClip_Metal;
-                temp.gameObject.GetComponent<DynamicAudio3D>().slides.slideAudioClip = holder.GetComponent<DynamicAudioHolder3D>().slideAudioClip_Metal;
+                instance.gameObject.GetComponent<DynamicAudio3D>().contacts.hardContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().hardContactAudioClip_Metal;
+                instance.gameObject.GetComponent<DynamicAudio3D>().contacts.softContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().softContactAudioClip_Metal;
+                instance.gameObject.GetComponent<DynamicAudio3D>().slides.slideAudioClip = holder.GetComponent<DynamicAudioHolder3D>().slideAudioClip_Metal;
             }
             if (arg0 == 1)
             {
-                temp.SoundMode = DynamicAudio3DStart.SndMode.Wood;
-                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.hardContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().hardContactAudioClip_Wood;
-                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.softContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().softContactAudioClip_Wood;
-                temp.gameObject.GetComponent<DynamicAudio3D>().slides.slideAudioClip = holder.GetComponent<DynamicAudioHolder3D>().slideAudioClip_Wood;
+                instance.SoundMode = DynamicAudio3DStart.SndMode.Wood;
+                instance.gameObject.GetComponent<DynamicAudio3D>().contacts.hardContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().hardContactAudioClip_Wood;
+                instance.gameObject.GetComponent<DynamicAudio3D>().contacts.softContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().softContactAudioClip_Wood;
+                instance.gameObject.GetComponent<DynamicAudio3D>().slides.slideAudioClip = holder.GetComponent<DynamicAudioHolder3D>().slideAudioClip_Wood;
             }
             if (arg0 == 2)
             {
-                temp.SoundMode = DynamicAudio3DStart.SndMode.Plastic;
-                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.hardContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().hardContactAudioClip_Plastic;
-                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.softContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().softContactAudioClip_Plastic;
-                temp.gameObject.GetComponent<DynamicAudio3D>().slides.slideAudioClip = holder.GetComponent<DynamicAudioHolder3D>().slideAudioClip_Plastic;
+                instance.SoundMode = DynamicAudio3DStart.SndMode.Plastic;
+                instance.gameObject.GetComponent<DynamicAudio3D>().contacts.hardContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().hardContactAudioClip_Plastic;
+                instance.gameObject.GetComponent<DynamicAudio3D>().contacts.softContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().softContactAudioClip_Plastic;
+                instance.gameObject.GetComponent<DynamicAudio3D>().slides.slideAudioClip = holder.GetComponent<DynamicAudioHolder3D>().slideAudioClip_Plastic;
             }
             if (arg0 == 3)
             {
-                temp.SoundMode = DynamicAudio3DStart.SndMode.Glass;
-                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.hardContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().hardContactAudioClip_Glass;
-                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.softContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().softContactAudioClip_Glass;
-                temp.gameObject.GetComponent<DynamicAudio3D>().slides.slideAudioClip = holder.GetComponent<DynamicAudioHolder3D>().slideAudioClip_Glass;
+                instance.SoundMode = DynamicAudio3DStart.SndMode.Glass;
+                instance.gameObject.GetComponent<DynamicAudio3D>().contacts.hardContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().hardContactAudioClip_Glass;
+                instance.gameObject.GetComponent<DynamicAudio3D>().contacts.softContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().softContactAudioClip_Glass;
+                instance.gameObject.GetComponent<DynamicAudio3D>().slides.slideAudioClip = holder.GetComponent<DynamicAudioHolder3D>().slideAudioClip_Glass;
             }
             if (arg0 == 4)
             {
-                temp.SoundMode = DynamicAudio3DStart.SndMode.Stone;
-                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.hardContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().hardContactAudioClip_Stone;
-                temp.gameObject.GetComponent<DynamicAudio3D>().contacts.softContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().softContactAudioClip_Stone;
-                temp.gameObject.GetComponent<DynamicAudio3D>().slides.slideAudioClip = holder.GetComponent<DynamicAudioHolder3D>().slideAudioClip_Stone;
+                instance.SoundMode = DynamicAudio3DStart.SndMode.Stone;
+                instance.gameObject.GetComponent<DynamicAudio3D>().contacts.hardContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().hardContactAudioClip_Stone;
+                instance.gameObject.GetComponent<DynamicAudio3D>().contacts.softContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().softContactAudioClip_Stone;
+                instance.gameObject.GetComponent<DynamicAudio3D>().slides.slideAudioClip = holder.GetComponent<DynamicAudioHolder3D>().slideAudioClip_Stone;
             }
 
 
