@@ -63,7 +63,7 @@ public class DropdownController : MonoBehaviour
     /// The index must follow SndMode order, 0 Metal through 4 Stone. Other values change nothing.
     /// Clips are assigned directly because Start has already run.
     /// </summary>
-    void DoChange(int arg0)
+    void DoChange(int index)
     {
 
         var holder = GameObject.Find("DynamicAudioHolder3D");
@@ -72,7 +72,7 @@ public class DropdownController : MonoBehaviour
         var objects = interactiveobjects.GetComponentsInChildren<DynamicAudio3DStart>();
         foreach (var instance in objects)
         {
-            if (arg0 == 0)
+            if (index == 0)
             {
                 instance.SoundMode = DynamicAudio3DStart.SndMode.Metal;
                 // Relies on Start having added DynamicAudio3D. Otherwise this throws.
@@ -80,28 +80,28 @@ public class DropdownController : MonoBehaviour
                 instance.gameObject.GetComponent<DynamicAudio3D>().contacts.softContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().softContactAudioClip_Metal;
                 instance.gameObject.GetComponent<DynamicAudio3D>().slides.slideAudioClip = holder.GetComponent<DynamicAudioHolder3D>().slideAudioClip_Metal;
             }
-            if (arg0 == 1)
+            if (index == 1)
             {
                 instance.SoundMode = DynamicAudio3DStart.SndMode.Wood;
                 instance.gameObject.GetComponent<DynamicAudio3D>().contacts.hardContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().hardContactAudioClip_Wood;
                 instance.gameObject.GetComponent<DynamicAudio3D>().contacts.softContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().softContactAudioClip_Wood;
                 instance.gameObject.GetComponent<DynamicAudio3D>().slides.slideAudioClip = holder.GetComponent<DynamicAudioHolder3D>().slideAudioClip_Wood;
             }
-            if (arg0 == 2)
+            if (index == 2)
             {
                 instance.SoundMode = DynamicAudio3DStart.SndMode.Plastic;
                 instance.gameObject.GetComponent<DynamicAudio3D>().contacts.hardContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().hardContactAudioClip_Plastic;
                 instance.gameObject.GetComponent<DynamicAudio3D>().contacts.softContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().softContactAudioClip_Plastic;
                 instance.gameObject.GetComponent<DynamicAudio3D>().slides.slideAudioClip = holder.GetComponent<DynamicAudioHolder3D>().slideAudioClip_Plastic;
             }
-            if (arg0 == 3)
+            if (index == 3)
             {
                 instance.SoundMode = DynamicAudio3DStart.SndMode.Glass;
                 instance.gameObject.GetComponent<DynamicAudio3D>().contacts.hardContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().hardContactAudioClip_Glass;
                 instance.gameObject.GetComponent<DynamicAudio3D>().contacts.softContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().softContactAudioClip_Glass;
                 instance.gameObject.GetComponent<DynamicAudio3D>().slides.slideAudioClip = holder.GetComponent<DynamicAudioHolder3D>().slideAudioClip_Glass;
             }
-            if (arg0 == 4)
+            if (index == 4)
             {
                 instance.SoundMode = DynamicAudio3DStart.SndMode.Stone;
                 instance.gameObject.GetComponent<DynamicAudio3D>().contacts.hardContactAudioClip = holder.GetComponent<DynamicAudioHolder3D>().hardContactAudioClip_Stone;
