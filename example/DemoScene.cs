@@ -13,7 +13,6 @@ public class DemoScene {
 	public GameObject[] slidingObjects;
 	public GameObject projectile;
 	public Dropdown dropdown;
-	public Collider floor;
 
 	/// <summary>
 	/// A new scene, after its first frame, in which every Start has run.
@@ -34,7 +33,6 @@ public class DemoScene {
 			}
 		}
 
-		scene.floor = new GameObject("floor").AddComponent<Collider>();
 		scene.interactiveobjects = new GameObject("interactiveobjects");
 		scene.slidingObjects = new[] {
 			scene.Interactive("metal box", DynamicAudio3DStart.SndMode.Metal, new Vector3(-4f, 0.5f, 0f)),
@@ -64,7 +62,7 @@ public class DemoScene {
 	/// </summary>
 	public void Touch (GameObject obj, string message, Vector3 velocity) {
 		obj.GetComponent<Rigidbody>().velocity = velocity;
-		obj.SendMessage(message, new Collision(velocity, new ContactPoint(obj.transform.position - new Vector3(0f, 0.5f, 0f), new Vector3(0f, 1f, 0f), floor)));
+		obj.SendMessage(message, new Collision(velocity, new ContactPoint(obj.transform.position - new Vector3(0f, 0.5f, 0f), new Vector3(0f, 1f, 0f))));
 	}
 
 	/// <summary>

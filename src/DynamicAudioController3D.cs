@@ -95,7 +95,6 @@ public class DynamicAudioController3D : MonoBehaviour {
 	void FixedUpdate () {
 		m_speed = Vector3.Dot(m_rigidbody.velocity, m_transform.forward);
 		m_speedAngle = Vector3.Angle(m_rigidbody.velocity, m_transform.forward) * Mathf.Sign(m_speed);
-		var speedsqr = m_rigidbody.velocity.sqrMagnitude;
 		
 		if (doContact) {
 			HandleContacts();
@@ -117,7 +116,6 @@ public class DynamicAudioController3D : MonoBehaviour {
 		// Compared squared to avoid a square root: a speed of 2 becomes 4.
 		var contactMinSpeedsqr = contactMinSpeed*contactMinSpeed;
 		foreach (var contact in col.contacts) {
-			var ot = contact.otherCollider;
 			
 			var localVelocity = m_rigidbody.GetPointVelocity(contact.point);
 			var dot = Vector3.Dot(localVelocity, contact.normal);

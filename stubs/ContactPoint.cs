@@ -4,12 +4,10 @@ namespace UnityEngine {
 	public struct ContactPoint {
 		public Vector3 point { get; }
 		public Vector3 normal { get; }
-		public Collider otherCollider { get; }
 
-		public ContactPoint (Vector3 point, Vector3 normal, Collider otherCollider) {
+		public ContactPoint (Vector3 point, Vector3 normal) {
 			this.point = point;
 			this.normal = normal;
-			this.otherCollider = otherCollider;
 		}
 	}
 }

@@ -27,7 +27,7 @@ public class RuleTests {
 		var plank = scene.slidingObjects[1];
 		plank.GetComponent<Rigidbody>().velocity = new Vector3(0f, -3f, 0f);
 		foreach (var point in new[] { new Vector3(-1f, 0f, 0f), new Vector3(1f, 0f, 1f) }) {
-			plank.SendMessage("OnCollisionStay", new Collision(new Vector3(0f, -3f, 0f), new ContactPoint(point, new Vector3(0f, 1f, 0f), scene.floor)));
+			plank.SendMessage("OnCollisionStay", new Collision(new Vector3(0f, -3f, 0f), new ContactPoint(point, new Vector3(0f, 1f, 0f))));
 			EngineLoop.Step();
 		}
 		EngineLoop.Run(0.3f);
@@ -40,7 +40,7 @@ public class RuleTests {
 		var plank = scene.slidingObjects[1];
 		// The body moves into the floor, but the floor moves with it: the impact is 0.05 m/s.
 		plank.GetComponent<Rigidbody>().velocity = new Vector3(0f, -1f, 0f);
-		plank.SendMessage("OnCollisionStay", new Collision(new Vector3(0f, -0.05f, 0f), new ContactPoint(Vector3.zero, new Vector3(0f, 1f, 0f), scene.floor)));
+		plank.SendMessage("OnCollisionStay", new Collision(new Vector3(0f, -0.05f, 0f), new ContactPoint(Vector3.zero, new Vector3(0f, 1f, 0f))));
 		EngineLoop.Run(0.3f);
 		Assert.Empty(DemoScene.OneShots(plank));
 	}
